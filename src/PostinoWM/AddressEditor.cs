@@ -107,7 +107,7 @@ namespace PostinoWM
 			}
 			else
 			{
-				type = CardType.PhysicalCard;
+				type = CardType.Physical;
 			}
 		}
 

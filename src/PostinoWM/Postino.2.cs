@@ -691,8 +691,9 @@ namespace PostinoWM
         {
             try
             {
-                // AppConfig.xml is looked up in the folder of the running assembly.
-                string path = System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase;
+                // AppConfig.xml is looked up in the folder of the running assembly. CodeBase may be a
+                // file: URI, so its local path is taken.
+                string path = new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath;
                 string configFile = System.IO.Path.GetDirectoryName(path);
                 config = AppConfig.LoadFromFile(System.IO.Path.Combine(configFile, "AppConfig.xml"));
 

@@ -31,6 +31,8 @@ namespace PostinoWM
 			config.UserName = (tbName.LabelMode) ? "" : tbName.Text;
 			config.UserEmail = (tbEmail.LabelMode) ? "" : tbEmail.Text;
 			config.ResetCardConfigAfterSending = cbResetCard.Checked;
+			// Closing the form from its title bar would return Cancel, and the caller saves on OK.
+			this.DialogResult = DialogResult.OK;
 			// The input panel is enabled at creation. Disabling it here keeps the soft keyboard
 			// from staying up after the form closes.
 			SettingsInputPanel.Enabled = false;

@@ -1,0 +1,126 @@
+// Stand-ins for the OpenNETCF Smart Device Framework's imaging parts: ImageUtils.RotateFlip, and the
+// imaging factory, which loads an image file and draws it, transparency kept, on a device context.
+using System;
+using System.Drawing;
+
+namespace OpenNETCF.Drawing
+{
+	/// <summary>Same values as System.Drawing.RotateFlipType.</summary>
+	public enum RotateFlipType
+	{
+		RotateNoneFlipNone, Rotate90FlipNone, Rotate180FlipNone, Rotate270FlipNone,
+		RotateNoneFlipX, Rotate90FlipX, Rotate180FlipX, Rotate270FlipX,
+		RotateNoneFlipXY = Rotate180FlipNone
+	}
+
+	public enum RotationAngle
+	{
+		Zero = 0, Clockwise90 = 90, Clockwise180 = 180, Clockwise270 = 270
+	}
+
+	public enum FlipAxis
+	{
+		None, X, Y
+	}
+}
+
+namespace OpenNETCF.WindowsCE.Forms
+{
+	public class RECT
+	{
+		public int Left;
+		public int Top;
+		public int Right;
+		public int Bottom;
+
+		public static RECT FromXYWH(int x, int y, int width, int height)
+		{
+			RECT rect = new RECT();
+			rect.Left = x;
+			rect.Top = y;
+			rect.Right = x + width;
+			rect.Bottom = y + height;
+			return rect;
+		}
+	}
+}
+
+namespace OpenNETCF.Drawing.Imaging
+{
+	using OpenNETCF.WindowsCE.Forms;
+
+	public static class ImageUtils
+	{
+		/// <summary>Returns a rotated or flipped copy of the bitmap.</summary>
+		public static Bitmap RotateFlip(Bitmap bitmap, RotateFlipType type)
+		{
+			Bitmap result = new Bitmap(bitmap);
+			result.RotateFlip((System.Drawing.RotateFlipType)type);
+			return result;
+		}
+
+		/// <summary>Rotates clockwise by the angle, then flips along the axis.</summary>
+		public static Bitmap RotateFlip(Bitmap bitmap, RotationAngle angle, FlipAxis axis)
+		{
+			int type = (int)angle / 90;
+			if (axis == FlipAxis.X)
+				type += 4;
+			else if (axis == FlipAxis.Y)
+				type = (type + 2) % 4 + 4;
+			return RotateFlip(bitmap, (RotateFlipType)type);
+		}
+	}
+
+	public struct ImageInfo
+	{
+		public uint Width;
+		public uint Height;
+	}
+
+	public interface IImage
+	{
+		void GetImageInfo(out ImageInfo info);
+		/// <summary>Draws the image, or the part srcRect gives, over dstRect of the device context.</summary>
+		void Draw(IntPtr hdc, RECT dstRect, RECT srcRect);
+	}
+
+	public interface IImagingFactory
+	{
+		void CreateImageFromFile(string filename, out IImage image);
+	}
+
+	public class ImagingFactoryClass : IImagingFactory
+	{
+		public void CreateImageFromFile(string filename, out IImage image)
+		{
+			image = new FileImage(new Bitmap(filename));
+		}
+
+		private class FileImage : IImage
+		{
+			private readonly Bitmap bitmap;
+
+			public FileImage(Bitmap bitmap)
+			{
+				this.bitmap = bitmap;
+			}
+
+			public void GetImageInfo(out ImageInfo info)
+			{
+				info.Width = (uint)bitmap.Width;
+				info.Height = (uint)bitmap.Height;
+			}
+
+			public void Draw(IntPtr hdc, RECT dstRect, RECT srcRect)
+			{
+				Rectangle src = srcRect == null ? new Rectangle(0, 0, bitmap.Width, bitmap.Height) :
+					Rectangle.FromLTRB(srcRect.Left, srcRect.Top, srcRect.Right, srcRect.Bottom);
+				using (Graphics g = Graphics.FromHdc(hdc))
+				{
+					g.DrawImage(bitmap, Rectangle.FromLTRB(dstRect.Left, dstRect.Top, dstRect.Right, dstRect.Bottom),
+						src, GraphicsUnit.Pixel);
+				}
+			}
+		}
+	}
+}
