@@ -451,6 +451,9 @@ namespace PostinoWM
 			// untouched. The thumbnail is saved before it is disposed.
 			if(this.DialogResult == DialogResult.OK)
 			{
+				// A landscape thumbnail is shown turned; it is saved upright, as LoadTempImage reads it.
+				if(isLandscape)
+					postCardThumb = OpenNETCF.Drawing.Imaging.ImageUtils.RotateFlip((Bitmap)postCardThumb, OpenNETCF.Drawing.RotationAngle.Clockwise270, OpenNETCF.Drawing.FlipAxis.None);
 				postCardThumb.Save(Path.Combine(config.TempPath, config.TempPhotoFileName), ImageFormat.Jpeg);
 				this.postCardThumb.Dispose();
 				config.CardConfig.PhotoExists = true;

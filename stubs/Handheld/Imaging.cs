@@ -5,22 +5,21 @@ using System.Drawing;
 
 namespace OpenNETCF.Drawing
 {
-	/// <summary>Same values as System.Drawing.RotateFlipType.</summary>
+	/// <summary>Values as in System.Drawing.RotateFlipType.</summary>
 	public enum RotateFlipType
 	{
-		RotateNoneFlipNone, Rotate90FlipNone, Rotate180FlipNone, Rotate270FlipNone,
-		RotateNoneFlipX, Rotate90FlipX, Rotate180FlipX, Rotate270FlipX,
-		RotateNoneFlipXY = Rotate180FlipNone
+		RotateNoneFlipXY = 2
 	}
 
 	public enum RotationAngle
 	{
-		Zero = 0, Clockwise90 = 90, Clockwise180 = 180, Clockwise270 = 270
+		Clockwise90 = 90,
+		Clockwise270 = 270
 	}
 
 	public enum FlipAxis
 	{
-		None, X, Y
+		None
 	}
 }
 
@@ -54,20 +53,20 @@ namespace OpenNETCF.Drawing.Imaging
 		/// <summary>Returns a rotated or flipped copy of the bitmap.</summary>
 		public static Bitmap RotateFlip(Bitmap bitmap, RotateFlipType type)
 		{
-			Bitmap result = new Bitmap(bitmap);
-			result.RotateFlip((System.Drawing.RotateFlipType)type);
-			return result;
+			return Turn(bitmap, (System.Drawing.RotateFlipType)type);
 		}
 
-		/// <summary>Rotates clockwise by the angle, then flips along the axis.</summary>
+		/// <summary>Returns a copy of the bitmap turned clockwise by the angle.</summary>
 		public static Bitmap RotateFlip(Bitmap bitmap, RotationAngle angle, FlipAxis axis)
 		{
-			int type = (int)angle / 90;
-			if (axis == FlipAxis.X)
-				type += 4;
-			else if (axis == FlipAxis.Y)
-				type = (type + 2) % 4 + 4;
-			return RotateFlip(bitmap, (RotateFlipType)type);
+			return Turn(bitmap, (System.Drawing.RotateFlipType)((int)angle / 90));
+		}
+
+		private static Bitmap Turn(Bitmap bitmap, System.Drawing.RotateFlipType type)
+		{
+			Bitmap result = new Bitmap(bitmap);
+			result.RotateFlip(type);
+			return result;
 		}
 	}
 

@@ -17,6 +17,7 @@ namespace PostinoWM.Tests
 		private readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> handlers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
 		private readonly HashSet<Form> handled = new HashSet<Form>();
 		private readonly Queue<string> answers = new Queue<string>();
+		private Exception failure;
 		/// <summary>"caption: text" of every message box shown.</summary>
 		public readonly List<string> Messages = new List<string>();
 
@@ -48,7 +49,9 @@ namespace PostinoWM.Tests
 		/// <summary>Picks the file in the file dialog that opens next.</summary>
 		public void PickFile(string path)
 		{
-			When(f => f.GetType().Name == "DialogForm", f =>
+			// Mono's file dialog hangs when it is answered before it has read its folder.
+			DateTime? seen = null;
+			When(f => f.GetType().Name == "DialogForm" && (seen ?? (seen = DateTime.Now)) < DateTime.Now.AddSeconds(-0.5), f =>
 			{
 				f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
 				f.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
@@ -86,14 +89,30 @@ namespace PostinoWM.Tests
 					handled.Add(form);
 					Action<Form> action = handlers[i].Value;
 					handlers.RemoveAt(i);
-					action(form);
+					// Mono fires no timer inside its own Tick: the action runs outside it, so that
+					// the dialogs it opens are answered too.
+					form.BeginInvoke((MethodInvoker)delegate
+					{
+						try
+						{
+							action(form);
+						}
+						catch (Exception exc)
+						{
+							failure = failure ?? exc;
+							form.Close();
+						}
+					});
 				}
 			}
 		}
 
+		/// <summary>Stops answering, and fails the test where an action failed.</summary>
 		public void Dispose()
 		{
 			timer.Dispose();
+			if (failure != null)
+				throw new Exception("A form's action failed", failure);
 		}
 
 		public static T Get<T>(object target, string field)

@@ -1,0 +1,107 @@
+using System.Drawing;
+using System.Linq;
+using System.IO;
+using System.Windows.Forms;
+using OpenNETCF.Drawing;
+using OpenNETCF.Drawing.Imaging;
+using OpenNETCF.Windows.Forms;
+using Xunit;
+
+namespace PostinoWM.Tests
+{
+	public class PhotoTests : TestBase
+	{
+		[Fact]
+		public void Photo_SaveWritesPhotoAndPlacement_CancelLeavesThem()
+		{
+			WriteConfig();
+			string photo = Picture("landscape.jpg", 400, 300, Color.Red);
+			Postino postino = Start();
+			Color shown = Color.Empty, frame = Color.Empty;
+			ui.When<PhotoEditor>(editor =>
+			{
+				ui.PickFile(photo);
+				Ui.Menu(editor, "Select from My Documents");
+				Ui.Click(Field<Button2>(editor, "btnZoomIn"));
+				Ui.Click(Field<Button2>(editor, "btnZoomIn"));
+				Ui.Click(Field<Button2>(editor, "btRight"));
+				Bitmap picture = (Bitmap)Field<PictureBox>(editor, "picPhoto").Image;
+				shown = picture.GetPixel(picture.Width / 2, picture.Height / 2);
+				frame = picture.GetPixel(1, 1);
+				Ui.Menu(editor, "Save");
+			});
+			Ui.Click(Field<Button2>(postino, "btnPhoto"));
+
+			Assert.True(shown.R > 200 && shown.G < 60, "the photo shows through the frame: " + shown);
+			Assert.Equal(Color.FromArgb(128, 0, 0).ToArgb(), frame.ToArgb());
+			Card card = ReadConfig().CardConfig;
+			Assert.True(card.PhotoExists && card.IsLandscape);
+			Assert.Equal(150, card.Zoom);
+			Assert.Equal(1, card.FrameIndex);
+			Assert.Equal(photo, card.ImageFilePath);
+			Assert.True(File.Exists(Path.Combine(Work, "Temp", "Photo.jpg")));
+			Assert.True(IsGreen(Field<Button2>(postino, "btnPhoto").BackgroundImage));
+
+			ui.When<PhotoEditor>(editor =>
+			{
+				Ui.Click(Field<Button2>(editor, "btnZoomIn"));
+				Ui.Menu(editor, "Cancel");
+			});
+			Ui.Click(Field<Button2>(postino, "btnPhoto"));
+			Assert.Equal(150, ReadConfig().CardConfig.Zoom);
+
+			ui.When<PhotoEditor>(editor => Ui.Menu(editor, "Save"));
+			Ui.Click(Field<Button2>(postino, "btnPhoto"));
+			card = ReadConfig().CardConfig;
+			Assert.True(card.IsLandscape, "reopened and saved, the photo stays landscape");
+			Assert.Equal(150, card.Zoom);
+		}
+
+		[Fact]
+		public void Photo_FrameFromList_TakesOnlyAThumbnailName()
+		{
+			AppConfig config = WriteConfig();
+			Postino postino = Start();
+			ui.When<PhotoEditor>(editor =>
+			{
+				ui.PickFile(Path.Combine(config.FramePath, "Frame1p.png"));
+				Ui.Menu(editor, "Select frame from list");
+				ui.PickFile(Path.Combine(config.FramePath, "frame2p_thumb.png"));
+				Ui.Menu(editor, "Select frame from list");
+				Ui.Menu(editor, "Save");
+			});
+			Ui.Click(Field<Button2>(postino, "btnPhoto"));
+
+			Assert.Equal(new[] { "Error: Invalid frame selected." }, ui.Messages);
+			Assert.Equal(2, ReadConfig().CardConfig.FrameIndex);
+		}
+
+		[Fact]
+		public void RotateFlip_TurnsThePixels()
+		{
+			// R G
+			// B W
+			Bitmap square = new Bitmap(2, 2);
+			square.SetPixel(0, 0, Color.Red);
+			square.SetPixel(1, 0, Color.Lime);
+			square.SetPixel(0, 1, Color.Blue);
+			square.SetPixel(1, 1, Color.White);
+
+			Assert.Equal(Argb(Color.Blue, Color.Red, Color.White, Color.Lime),
+				Pixels(ImageUtils.RotateFlip(square, RotationAngle.Clockwise90, FlipAxis.None)));
+			Assert.Equal(Argb(Color.White, Color.Blue, Color.Lime, Color.Red),
+				Pixels(ImageUtils.RotateFlip(square, OpenNETCF.Drawing.RotateFlipType.RotateNoneFlipXY)));
+			Assert.Equal(Color.Red.ToArgb(), square.GetPixel(0, 0).ToArgb());
+		}
+
+		private static int[] Pixels(Bitmap bitmap)
+		{
+			return Argb(bitmap.GetPixel(0, 0), bitmap.GetPixel(1, 0), bitmap.GetPixel(0, 1), bitmap.GetPixel(1, 1));
+		}
+
+		private static int[] Argb(params Color[] colors)
+		{
+			return colors.Select(c => c.ToArgb()).ToArray();
+		}
+	}
+}
