@@ -69,8 +69,7 @@ namespace PostinoWM.Tests
 			WriteConfig();
 			ui.When<SettingsForm>(settings =>
 			{
-				Field<PostinoTextBox>(settings, "tbName").Text = "Anna";
-				Field<PostinoTextBox>(settings, "tbName").UpdateStyle();
+				Type(Field<PostinoTextBox>(settings, "tbName"), "Anna");
 				Field<CheckBox>(settings, "cbResetCard").Checked = true;
 				settings.Close();
 			});

@@ -94,6 +94,14 @@ namespace PostinoWM.Tests
 			return Ui.Get<T>(form, name);
 		}
 
+		/// <summary>Types into a box as a user does: focus, text, focus elsewhere.</summary>
+		protected static void Type(TextBox box, string text)
+		{
+			Ui.Call(box, "OnGotFocus", EventArgs.Empty);
+			box.Text = text;
+			Ui.Call(box, "OnLostFocus", EventArgs.Empty);
+		}
+
 		/// <summary>A JPEG of one colour.</summary>
 		protected string Picture(string name, int width, int height, Color color)
 		{
