@@ -599,6 +599,11 @@ namespace PostinoWM
                         bytesSent += writeLength;
                         incPBVal();
                     }
+                    // A body left short can't be closed: a canceled upload is aborted first.
+                    if (!sending)
+                    {
+                        request.Abort();
+                    }
                     tmpPostStream.Close();
 
                     // A cancel during upload closes the request stream early and skips

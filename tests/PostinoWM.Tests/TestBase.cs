@@ -105,8 +105,8 @@ namespace PostinoWM.Tests
 		/// <summary>A JPEG of one colour.</summary>
 		protected string Picture(string name, int width, int height, Color color)
 		{
-			Directory.CreateDirectory(Work);
 			string path = Path.Combine(Work, name);
+			Directory.CreateDirectory(Path.GetDirectoryName(path));
 			using (Bitmap bitmap = new Bitmap(width, height))
 			{
 				using (Graphics g = Graphics.FromImage(bitmap))
