@@ -144,5 +144,25 @@ namespace PostinoWM.Tests
 			Assert.True(Field<Button2>(postino, "btnSend").Visible);
 			Assert.Equal(before, Cards().Length);
 		}
+
+		[Fact]
+		public void Recents_ListsTheCardsThisDeviceSent_NewestFirst()
+		{
+			CompleteCard(c => c.CardConfig.Email1 = "first@example.com");
+			Send("Yes", "OK");
+			CompleteCard(c => c.CardConfig.Email1 = "second@example.com");
+			Postino postino = Send("Yes", "OK");
+			string[][] shown = null;
+			ui.When<RecentsForm>(recents =>
+			{
+				shown = Field<ListView>(recents, "lvRecents").Items.Cast<ListViewItem>()
+					.Select(i => new[] { i.SubItems[1].Text, i.SubItems[2].Text }).ToArray();
+				recents.Close();
+			});
+			Ui.Menu(postino, "Recents");
+
+			Assert.Equal(new[] { "E-card", "second@example.com§bruno@example.org" }, shown[0]);
+			Assert.Equal(new[] { "E-card", "first@example.com§bruno@example.org" }, shown[1]);
+		}
 	}
 }
