@@ -29,6 +29,9 @@ namespace PostinoWM
             String URI = config.PostinoServer + "BuyStamps_Mobile.aspx?clientid=" + System.Uri.EscapeDataString(Utility.GetDeviceID());
             System.Diagnostics.Process proc = new System.Diagnostics.Process();
             proc.StartInfo = new System.Diagnostics.ProcessStartInfo(URI, "");
+            // Mono can't shell-execute a web address: xdg-open hands it to the desktop's browser.
+            if (Environment.OSVersion.Platform == PlatformID.Unix)
+                proc.StartInfo = new System.Diagnostics.ProcessStartInfo("xdg-open", URI);
             proc.Start();
 
         }
