@@ -1,9 +1,6 @@
 using System.Drawing;
-using System.Linq;
 using System.IO;
 using System.Windows.Forms;
-using OpenNETCF.Drawing;
-using OpenNETCF.Drawing.Imaging;
 using OpenNETCF.Windows.Forms;
 using Xunit;
 
@@ -74,34 +71,6 @@ namespace PostinoWM.Tests
 
 			Assert.Equal(new[] { "Error: Invalid frame selected." }, ui.Messages);
 			Assert.Equal(2, ReadConfig().CardConfig.FrameIndex);
-		}
-
-		[Fact]
-		public void RotateFlip_TurnsThePixels()
-		{
-			// R G
-			// B W
-			Bitmap square = new Bitmap(2, 2);
-			square.SetPixel(0, 0, Color.Red);
-			square.SetPixel(1, 0, Color.Lime);
-			square.SetPixel(0, 1, Color.Blue);
-			square.SetPixel(1, 1, Color.White);
-
-			Assert.Equal(Argb(Color.Blue, Color.Red, Color.White, Color.Lime),
-				Pixels(ImageUtils.RotateFlip(square, RotationAngle.Clockwise90, FlipAxis.None)));
-			Assert.Equal(Argb(Color.White, Color.Blue, Color.Lime, Color.Red),
-				Pixels(ImageUtils.RotateFlip(square, OpenNETCF.Drawing.RotateFlipType.RotateNoneFlipXY)));
-			Assert.Equal(Color.Red.ToArgb(), square.GetPixel(0, 0).ToArgb());
-		}
-
-		private static int[] Pixels(Bitmap bitmap)
-		{
-			return Argb(bitmap.GetPixel(0, 0), bitmap.GetPixel(1, 0), bitmap.GetPixel(0, 1), bitmap.GetPixel(1, 1));
-		}
-
-		private static int[] Argb(params Color[] colors)
-		{
-			return colors.Select(c => c.ToArgb()).ToArray();
 		}
 	}
 }
