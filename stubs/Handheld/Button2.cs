@@ -47,12 +47,6 @@ namespace OpenNETCF.Windows.Forms
 			base.OnMouseUp(e);
 		}
 
-		protected override void OnBackgroundImageChanged(System.EventArgs e)
-		{
-			Invalidate();
-			base.OnBackgroundImageChanged(e);
-		}
-
 		protected override void OnPaintBackground(PaintEventArgs e)
 		{
 		}
