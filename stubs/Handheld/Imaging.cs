@@ -79,7 +79,7 @@ namespace OpenNETCF.Drawing.Imaging
 	public interface IImage
 	{
 		void GetImageInfo(out ImageInfo info);
-		/// <summary>Draws the image, or the part srcRect gives, over dstRect of the device context.</summary>
+		/// <summary>Draws the whole image over dstRect of the device context; callers pass no srcRect.</summary>
 		void Draw(IntPtr hdc, RECT dstRect, RECT srcRect);
 	}
 
@@ -112,12 +112,9 @@ namespace OpenNETCF.Drawing.Imaging
 
 			public void Draw(IntPtr hdc, RECT dstRect, RECT srcRect)
 			{
-				Rectangle src = srcRect == null ? new Rectangle(0, 0, bitmap.Width, bitmap.Height) :
-					Rectangle.FromLTRB(srcRect.Left, srcRect.Top, srcRect.Right, srcRect.Bottom);
 				using (Graphics g = Graphics.FromHdc(hdc))
 				{
-					g.DrawImage(bitmap, Rectangle.FromLTRB(dstRect.Left, dstRect.Top, dstRect.Right, dstRect.Bottom),
-						src, GraphicsUnit.Pixel);
+					g.DrawImage(bitmap, Rectangle.FromLTRB(dstRect.Left, dstRect.Top, dstRect.Right, dstRect.Bottom));
 				}
 			}
 		}

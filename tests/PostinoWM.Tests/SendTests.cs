@@ -29,6 +29,13 @@ namespace PostinoWM.Tests
 			});
 		}
 
+		private static void PostalAddress(AppConfig c)
+		{
+			c.CardConfig.Type = CardType.Physical;
+			c.CardConfig.FirstName = "Carla"; c.CardConfig.LastName = "Verdi"; c.CardConfig.Address = "Via Roma 1";
+			c.CardConfig.Zip = "10100"; c.CardConfig.City = "Torino"; c.CardConfig.State = "TO"; c.CardConfig.Country = "Italy";
+		}
+
 		private string[] Cards()
 		{
 			return Directory.GetDirectories(Outbox).OrderBy(f => f).ToArray();
@@ -79,12 +86,7 @@ namespace PostinoWM.Tests
 		[Fact]
 		public void PrintedCard_WithAStamp_ReachesTheServerAndSpendsIt()
 		{
-			CompleteCard(c =>
-			{
-				c.CardConfig.Type = CardType.Physical;
-				c.CardConfig.FirstName = "Carla"; c.CardConfig.LastName = "Verdi"; c.CardConfig.Address = "Via Roma 1";
-				c.CardConfig.Zip = "10100"; c.CardConfig.City = "Torino"; c.CardConfig.State = "TO"; c.CardConfig.Country = "Italy";
-			});
+			CompleteCard(PostalAddress);
 			Server.GiveStamps(DeviceId, 1 - Server.Stamps(DeviceId));
 			ui.When<ConfirmSendForm>(confirm => Ui.Menu(confirm, "OK"));
 			Send("OK");
@@ -105,12 +107,7 @@ namespace PostinoWM.Tests
 			Send("OK");
 			CompleteCard(c => c.CardConfig.Type = CardType.Physical);
 			Send("OK");
-			CompleteCard(c =>
-			{
-				c.CardConfig.Type = CardType.Physical;
-				c.CardConfig.FirstName = "Carla"; c.CardConfig.LastName = "Verdi"; c.CardConfig.Address = "Via Roma 1";
-				c.CardConfig.Zip = "10100"; c.CardConfig.City = "Torino"; c.CardConfig.State = "TO"; c.CardConfig.Country = "Italy";
-			});
+			CompleteCard(PostalAddress);
 			Server.GiveStamps(DeviceId, -Server.Stamps(DeviceId));
 			Send("OK");
 			AppConfig config = ReadConfig();
