@@ -155,6 +155,7 @@ namespace PostinoWM
 						{
 							l_sEmail = l_f.Email;
 						}
+						l_f.Dispose();
 					}
 					if (l_iCount == 0)
 					{
@@ -251,6 +252,7 @@ namespace PostinoWM
 							l_sState = l_f.State;
 							l_sCountry = l_f.Country;
 						}
+						l_f.Dispose();
 					}
 					if (l_iCount == 0)
 					{
@@ -278,6 +280,7 @@ namespace PostinoWM
 					}
 				}
 			}
+			l_dlg.Dispose();
 		}
 
 		private void miRecipients_Popup(object sender, EventArgs e)

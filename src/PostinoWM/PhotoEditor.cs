@@ -240,10 +240,10 @@ namespace PostinoWM
 					shrinkRatio =  (double)img.Height / (double)ah;
 				}
 
-				if(this.postCardThumb != null)
-					this.postCardThumb.Dispose();
-			
+				Image oldThumb		= this.postCardThumb;
 				postCardThumb		= new Bitmap(aw, ah, PixelFormat.Format24bppRgb); 
+				if(oldThumb != null)
+					oldThumb.Dispose();
 
 
 				using(Graphics g = Graphics.FromImage(postCardThumb))
@@ -275,7 +275,11 @@ namespace PostinoWM
 				
 				// Landscape thumbnails are turned 90 degrees clockwise.
 				if(isLandscape)
+				{
+					Image unrotatedThumb = postCardThumb;
 					postCardThumb	= OpenNETCF.Drawing.Imaging.ImageUtils.RotateFlip( (Bitmap)postCardThumb, OpenNETCF.Drawing.RotationAngle.Clockwise90, OpenNETCF.Drawing.FlipAxis.None);
+					unrotatedThumb.Dispose();
+				}
 
 				Cursor.Current		= Cursors.Default;
 				Cursor.Hide();
@@ -283,8 +287,13 @@ namespace PostinoWM
 				loadingPhoto = false;
 			}
 
-			catch(OutOfMemoryException) 
+			// Mono's GDI+ throws ArgumentException for image data it can't read, where the device's
+			// throws OutOfMemoryException.
+			catch(Exception exc) when (exc is OutOfMemoryException || exc is ArgumentException)
 			{
+				Cursor.Current		= Cursors.Default;
+				Cursor.Hide();
+				loadingPhoto = false;
 				MessageBox.Show("Your device has run out of memory. Close some app and try again.", "Out of memory", MessageBoxButtons.OK, MessageBoxIcon.Asterisk, MessageBoxDefaultButton.Button1);
 			}
 		}
@@ -297,12 +306,20 @@ namespace PostinoWM
 			if(this.postCardThumb != null)
 				this.postCardThumb.Dispose();
 			
-			// Reloads the JPEG that was saved when the user last closed the editor with Save.
-			this.postCardThumb = new Bitmap(Path.Combine(config.TempPath, config.TempPhotoFileName)); 
+			// Reloads the JPEG that was saved when the user last closed the editor with Save. A copy
+			// is kept, so the file is not held open when Save writes it again.
+			using(Bitmap tempPhoto = new Bitmap(Path.Combine(config.TempPath, config.TempPhotoFileName)))
+			{
+				this.postCardThumb = new Bitmap(tempPhoto);
+			}
 			isLandscape = (postCardThumb.Width > postCardThumb.Height);
 
 			if(isLandscape)
+			{
+				Image unrotatedThumb = postCardThumb;
 				postCardThumb = OpenNETCF.Drawing.Imaging.ImageUtils.RotateFlip((Bitmap)postCardThumb, OpenNETCF.Drawing.RotationAngle.Clockwise90, OpenNETCF.Drawing.FlipAxis.None);
+				unrotatedThumb.Dispose();
+			}
 
 		}
 
@@ -325,8 +342,9 @@ namespace PostinoWM
 
 			//paint photo
 			using(Graphics g = Graphics.FromImage(picPhoto.Image))
+			using(SolidBrush white = new SolidBrush(Color.White))
 			{
-				g.FillRectangle(new SolidBrush(Color.White), new Rectangle(0, 0, picPhoto.Width, picPhoto.Height));
+				g.FillRectangle(white, new Rectangle(0, 0, picPhoto.Width, picPhoto.Height));
 				g.DrawImage(
 					postCardThumb,
 					new Rectangle(0, 0, picPhoto.Width, picPhoto.Height),
@@ -453,7 +471,11 @@ namespace PostinoWM
 			{
 				// A landscape thumbnail is shown turned; it is saved upright, as LoadTempImage reads it.
 				if(isLandscape)
+				{
+					Image shownThumb = postCardThumb;
 					postCardThumb = OpenNETCF.Drawing.Imaging.ImageUtils.RotateFlip((Bitmap)postCardThumb, OpenNETCF.Drawing.RotationAngle.Clockwise270, OpenNETCF.Drawing.FlipAxis.None);
+					shownThumb.Dispose();
+				}
 				postCardThumb.Save(Path.Combine(config.TempPath, config.TempPhotoFileName), ImageFormat.Jpeg);
 				this.postCardThumb.Dispose();
 				config.CardConfig.PhotoExists = true;
@@ -503,7 +525,11 @@ namespace PostinoWM
 				{
 					components.Dispose();
 				}
-				
+				// The thumbnail and the drawing surface are freed whether the editor was saved or not.
+				if(postCardThumb != null)
+					postCardThumb.Dispose();
+				if(picPhoto.Image != null)
+					picPhoto.Image.Dispose();
 			}
 			base.Dispose( disposing );
 		}

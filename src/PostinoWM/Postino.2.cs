@@ -529,10 +529,15 @@ namespace PostinoWM
                     }
                     
                     // RotateNoneFlipXY turns the signature upside down (a 180-degree rotation)
-                    // before it is encoded.
+                    // before it is encoded. Every bitmap is freed once it is encoded, which also
+                    // releases the signature file.
+                    Image unrotatedImage = drawImage;
                     drawImage = OpenNETCF.Drawing.Imaging.ImageUtils.RotateFlip((Bitmap)drawImage,
                         OpenNETCF.Drawing.RotateFlipType.RotateNoneFlipXY);
+                    unrotatedImage.Dispose();
                     drawImage.Save(memStream, ImageFormat.Jpeg);
+                    drawImage.Dispose();
+                    origImage.Dispose();
                     // End of signature
                     memStream.Write(boundarybytes, 0, boundarybytes.Length);
                 }
@@ -953,6 +958,7 @@ namespace PostinoWM
                         confirmSend.config = config;
                         DialogResult result = confirmSend.ShowDialog();
                         confirmed = result == DialogResult.OK;
+                        confirmSend.Dispose();
                     }
                 }
                 else
@@ -1001,10 +1007,18 @@ namespace PostinoWM
                 MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button2);
             if (result == DialogResult.Yes)
             {
-                ClearPhoto();
-                ClearMessage();
-                ClearSignature();
-                ClearAddress();
+                try
+                {
+                    ClearPhoto();
+                    ClearMessage();
+                    ClearSignature();
+                    ClearAddress();
+                }
+                catch (Exception)
+                {
+                    MessageBox.Show("Unable to reset card.", "Error",
+                        MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                }
                 RefreshStatusIcons();
             }
         }

@@ -352,6 +352,7 @@ namespace PostinoWM
             this.btnAddress3.Size = new System.Drawing.Size(234, 89);
             this.btnAddress3.TabIndex = 9;
             this.btnAddress3.Visible = false;
+            this.btnAddress3.Click += new System.EventHandler(this.btnAddress3_Click);
             // 
             // btnAddress1
             // 

@@ -25,8 +25,15 @@ namespace PostinoWM
 
         private void btnBuyStamps_Click(object sender, EventArgs e)
         {
+            // GetDeviceID returns null when the device can't tell its ID, and the page needs it.
+            String deviceID = Utility.GetDeviceID();
+            if (deviceID == null)
+            {
+                MessageBox.Show("Unable to read the device ID.", "Errore", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+                return;
+            }
             // PostinoServer is joined without a separator, so it must end with one.
-            String URI = config.PostinoServer + "BuyStamps_Mobile.aspx?clientid=" + System.Uri.EscapeDataString(Utility.GetDeviceID());
+            String URI = config.PostinoServer + "BuyStamps_Mobile.aspx?clientid=" + System.Uri.EscapeDataString(deviceID);
             System.Diagnostics.Process proc = new System.Diagnostics.Process();
             proc.StartInfo = new System.Diagnostics.ProcessStartInfo(URI, "");
             // Mono can't shell-execute a web address: xdg-open hands it to the desktop's browser.

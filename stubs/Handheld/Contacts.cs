@@ -47,7 +47,7 @@ namespace Microsoft.WindowsMobile.PocketOutlook
 namespace Microsoft.WindowsMobile.Forms
 {
 	/// <summary>Lists the contacts that have every one of RequiredProperties, and lets the user pick one.</summary>
-	public class ChooseContactDialog
+	public class ChooseContactDialog : System.ComponentModel.Component
 	{
 		public string Title;
 		public bool ChoosePropertyOnly;

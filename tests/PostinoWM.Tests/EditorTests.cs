@@ -88,6 +88,7 @@ namespace PostinoWM.Tests
 		{
 			WriteConfig();
 			Postino postino = Start();
+			string home = null;
 			ui.When<AddressEditor>(editor =>
 			{
 				Choose("Anna Rossi");
@@ -102,6 +103,14 @@ namespace PostinoWM.Tests
 				Choose("Carla Verdi");
 				ui.When<SelectContactForm>(select => Ui.Click(Field<Button2>(select, "btnAddress1")));
 				Ui.Menu(editor, "Select from Address Book");
+				home = Field<PostinoTextBox>(editor, "tbAddress").Text;
+				Choose("Carla Verdi");
+				ui.When<SelectContactForm>(select =>
+				{
+					Ui.Click(Field<Button2>(select, "btnAddress3"));
+					Assert.Equal(DialogResult.OK, select.DialogResult);
+				});
+				Ui.Menu(editor, "Select from Address Book");
 				Ui.Menu(editor, "Save");
 			});
 			Ui.Click(Field<Button2>(postino, "btnAddress"));
@@ -110,9 +119,10 @@ namespace PostinoWM.Tests
 			Assert.Equal("anna.rossi@example.com", card.Email1);
 			Assert.Equal("bruno.bianchi@example.org", card.Email2);
 			Assert.Equal(new[] { "Error: Selected contact has not a mail address." }, ui.Messages);
-			Assert.Equal("Via Roma 1", card.Address);
+			Assert.Equal("Via Roma 1", home);
+			Assert.Equal("Via Po 3", card.Address);
 			Assert.Equal("Carla", card.FirstName);
-			Assert.Equal("10100", card.Zip);
+			Assert.Equal("10123", card.Zip);
 			Assert.True(Utility.AddressIsComplete(card));
 		}
 

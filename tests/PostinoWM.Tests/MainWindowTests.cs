@@ -1,5 +1,7 @@
 using System;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using OpenNETCF.Windows.Forms;
 using Xunit;
@@ -129,6 +131,22 @@ namespace PostinoWM.Tests
 			Ui.Menu(postino, "Reset all");
 			Assert.Equal("Hi", ReadConfig().CardConfig.Message);
 
+			// A file that can't be deleted is reported, and the card is left as it is.
+			if (Chattr("+i", signature) == 0)
+			{
+				try
+				{
+					ui.Answer("Yes");
+					Ui.Menu(postino, "Reset all");
+				}
+				finally
+				{
+					Chattr("-i", signature);
+				}
+				Assert.Equal("Error: Unable to reset card.", ui.Messages.Last());
+				Assert.True(ReadConfig().CardConfig.SignatureExists);
+			}
+
 			ui.Answer("Yes");
 			Ui.Menu(postino, "Reset all");
 			Card card = ReadConfig().CardConfig;
@@ -137,6 +155,15 @@ namespace PostinoWM.Tests
 			Assert.Equal("", card.Email1);
 			Assert.False(File.Exists(signature));
 			Assert.False(IsGreen(Field<Button2>(postino, "btnMessage").BackgroundImage));
+		}
+
+		private static int Chattr(string change, string file)
+		{
+			using (Process chattr = Process.Start(new ProcessStartInfo("chattr", change + " " + file) { UseShellExecute = false }))
+			{
+				chattr.WaitForExit();
+				return chattr.ExitCode;
+			}
 		}
 
 		[Fact]

@@ -13,10 +13,17 @@ namespace PostinoWM.Tests
 		{
 			WriteConfig();
 			string photo = Picture("landscape.jpg", 400, 300, Color.Red);
+			string broken = Path.Combine(Work, "broken.jpg");
+			File.WriteAllText(broken, "not a photo");
 			Postino postino = Start();
 			Color shown = Color.Empty, frame = Color.Empty;
+			string zoomAfterBroken = null;
 			ui.When<PhotoEditor>(editor =>
 			{
+				ui.PickFile(broken);
+				Ui.Menu(editor, "Select from My Documents");
+				Ui.Click(Field<Button2>(editor, "btnZoomIn"));
+				zoomAfterBroken = Field<Label>(editor, "lbZoom").Text;
 				ui.PickFile(photo);
 				Ui.Menu(editor, "Select from My Documents");
 				Ui.Click(Field<Button2>(editor, "btnZoomIn"));
@@ -29,6 +36,8 @@ namespace PostinoWM.Tests
 			});
 			Ui.Click(Field<Button2>(postino, "btnPhoto"));
 
+			Assert.Equal("Out of memory", ui.Messages[0].Split(':')[0]);
+			Assert.Equal("125%", zoomAfterBroken);
 			Assert.True(shown.R > 200 && shown.G < 60, "the photo shows through the frame: " + shown);
 			Assert.Equal(Color.FromArgb(128, 0, 0).ToArgb(), frame.ToArgb());
 			Card card = ReadConfig().CardConfig;
