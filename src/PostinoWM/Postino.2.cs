@@ -45,7 +45,7 @@ namespace PostinoWM
         private System.Windows.Forms.MenuItem miResetAddress;
         #endregion
         
-        private SplashScreen ss;
+        private SplashScreen splashScreen;
         /// <summary>
         /// Cached completion flags, indexed by casting CardElement to int, so the enum values must
         /// stay within 0..3. The Clear methods, the Send check and the Edit menu read this cache,
@@ -77,11 +77,11 @@ namespace PostinoWM
         #region Private functions
         private void ShowSplashScreen()
         {
-            ss = new SplashScreen();
-            ss.Show();
+            splashScreen = new SplashScreen();
+            splashScreen.Show();
             Cursor.Current = Cursors.WaitCursor;
             Cursor.Show();
-            ss.Refresh();
+            splashScreen.Refresh();
         }
 
         /// <summary>
@@ -400,11 +400,11 @@ namespace PostinoWM
                 WriteFormItem(memStream, boundary, "orientation", config.CardConfig.IsLandscape ? "l" : "p");
                 // Card extent in card pixels. The horizontal side is the long side in landscape.
                 // Zoom is stored as a percentage, so 150 scales both sides by 1.5.
-                double xxx = config.CardConfig.IsLandscape ? config.CardLongSide : config.CardShortSide;
-                double yyy = config.CardConfig.IsLandscape ? config.CardShortSide : config.CardLongSide;
+                double cardWidth = config.CardConfig.IsLandscape ? config.CardLongSide : config.CardShortSide;
+                double cardHeight = config.CardConfig.IsLandscape ? config.CardShortSide : config.CardLongSide;
                 double zoom = ((double)config.CardConfig.Zoom) / 100;
-                xxx *= zoom;
-                yyy *= zoom;
+                cardWidth *= zoom;
+                cardHeight *= zoom;
                 // Converts thumbnail offsets, which were measured on a screen scaled by
                 // displayRatio, into card pixels. With a long side of 1800, a thumbnail long side
                 // of 180 and displayRatio 2, one stored unit is 5 card pixels.
@@ -412,22 +412,22 @@ namespace PostinoWM
                 double thumbRatioPortrait = (double)config.CardShortSide / config.PhotoThumbShortSide / displayRatio;
                 // Landscape scales PosX by the short-side ratio and PosY by the long-side ratio.
                 // Portrait swaps which stored coordinate feeds each output.
-                int posXX = config.CardConfig.IsLandscape ?
+                int cardPosX = config.CardConfig.IsLandscape ?
                     (int)(config.CardConfig.PosX * thumbRatioPortrait) : (int)(config.CardConfig.PosY * thumbRatioLandscape);
-                int posYY = config.CardConfig.IsLandscape ?
+                int cardPosY = config.CardConfig.IsLandscape ?
                     (int)(config.CardConfig.PosY * thumbRatioLandscape) : (int)(config.CardConfig.PosX * thumbRatioPortrait);
-                // Portrait measures the horizontal offset from the other edge. yyy / zoom gives
-                // back the unzoomed long side, so with a side of 1800 and zoom 1.5 the result is
-                // 1800 * (1 - 1.5) - posXX = -900 - posXX.
+                // Portrait measures the horizontal offset from the other edge. cardHeight / zoom
+                // gives back the unzoomed long side, so with a side of 1800 and zoom 1.5 the result is
+                // 1800 * (1 - 1.5) - cardPosX = -900 - cardPosX.
                 if (!config.CardConfig.IsLandscape)
                 {
-                    posXX = (int)(yyy / zoom * (1 - zoom) - posXX);
+                    cardPosX = (int)(cardHeight / zoom * (1 - zoom) - cardPosX);
                 }
-                // The order sent is posYY;posXX;width;height. The doubles use the invariant
+                // The order sent is cardPosY;cardPosX;width;height. The doubles use the invariant
                 // culture so that a comma-decimal locale cannot add a separator that clashes with
                 // ";".
-                string rect = string.Format("{0};{1};{2};{3}", posYY, posXX,
-                    xxx.ToString(CultureInfo.InvariantCulture), yyy.ToString(CultureInfo.InvariantCulture));
+                string rect = string.Format("{0};{1};{2};{3}", cardPosY, cardPosX,
+                    cardWidth.ToString(CultureInfo.InvariantCulture), cardHeight.ToString(CultureInfo.InvariantCulture));
                 WriteFormItem(memStream, boundary, "rect", rect);
 
                 WriteFormItem(memStream, boundary, "sendername", config.UserName);
@@ -704,8 +704,8 @@ namespace PostinoWM
                 // AppConfig.xml is looked up in the folder of the running assembly. CodeBase may be a
                 // file: URI, so its local path is taken.
                 string path = new Uri(System.Reflection.Assembly.GetExecutingAssembly().GetName().CodeBase).LocalPath;
-                string configFile = System.IO.Path.GetDirectoryName(path);
-                config = AppConfig.LoadFromFile(System.IO.Path.Combine(configFile, "AppConfig.xml"));
+                string exeFolder = System.IO.Path.GetDirectoryName(path);
+                config = AppConfig.LoadFromFile(System.IO.Path.Combine(exeFolder, "AppConfig.xml"));
 
                 // Creates the temp folder so the editors and ClearPhoto can write and delete files
                 // in it.
@@ -719,7 +719,7 @@ namespace PostinoWM
                 // state.
                 btnSend.BackgroundImage = ilButtons.Images[16];
                 btnSend.ActiveBackgroundImage = ilButtons.Images[17];
-                ss.Dispose();
+                splashScreen.Dispose();
                 // 240 is the design width from ClientSize, so the ratio is 1.0 on a 240-pixel
                 // screen and 2.0 on a 480-pixel one.
                 displayRatio = (double)this.Width / 240;
