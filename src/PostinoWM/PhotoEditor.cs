@@ -116,8 +116,7 @@ namespace PostinoWM
 			
 			if( dr == DialogResult.OK)
 			{
-				string fn = f.FileName;
-				LoadImage(fn);
+				LoadImage(f.FileName);
 				GC.Collect();
 				DrawPostCard();
 		
@@ -135,8 +134,7 @@ namespace PostinoWM
 			DialogResult dr = f.ShowDialog();
 			if( dr == DialogResult.OK)
 			{
-				string fn = f.FileName;
-				LoadImage(fn);
+				LoadImage(f.FileName);
 				GC.Collect();
 				DrawPostCard();
 				
@@ -167,9 +165,7 @@ namespace PostinoWM
 					if(!m.Success)
 						throw new ApplicationException("Invalid frame selected");
 
-					int index = Int32.Parse(m.Groups[1].Value);
-
-					frameIndex = index;
+					frameIndex = Int32.Parse(m.Groups[1].Value);
 					DrawPostCard();
 				}
 
@@ -219,13 +215,13 @@ namespace PostinoWM
 				// ratio is card width over card height in the chosen orientation. The thumbnail
 				// keeps the card's proportions, not the photo's. For example, a card of 150 by 100
 				// gives 1.5, so aw 300 gives ah 200.
-				double ratio		= (double)longSide / (double)shortSide;
+				double ratio		= (double)longSide / shortSide;
 			
 				int aw				= isLandscape ? config.PhotoThumbLongSide : config.PhotoThumbShortSide;
 				int ah				= isLandscape ? config.PhotoThumbShortSide : config.PhotoThumbLongSide;
 
-				ah					= (int)((double)aw / ratio) ;
-				shrinkRatio			= (double)img.Width / (double)aw;
+				ah					= (int)(aw / ratio) ;
+				shrinkRatio			= (double)img.Width / aw;
 
 
 				// If fixing the width leaves the height below the thumbnail minimum, the height is
@@ -236,8 +232,8 @@ namespace PostinoWM
 					//enlarge
 					ah			= isLandscape ? config.PhotoThumbShortSide : config.PhotoThumbLongSide;
 					aw			= isLandscape ? config.PhotoThumbLongSide : config.PhotoThumbShortSide;
-					aw			= (int)((double)ah * ratio);
-					shrinkRatio =  (double)img.Height / (double)ah;
+					aw			= (int)(ah * ratio);
+					shrinkRatio =  (double)img.Height / ah;
 				}
 
 				Image oldThumb		= this.postCardThumb;
@@ -255,13 +251,13 @@ namespace PostinoWM
 					{
 						// A negative half of the overflow centres the thumbnail. For example, aw
 						// 320 against a long side of 300 gives posX -10.
-						posY		= (int)(-((double)(ah - config.PhotoThumbShortSide) / 2.0));
-						posX		= (int)(-((double)(aw - config.PhotoThumbLongSide) / 2.0));
+						posY		= (int)(-((ah - config.PhotoThumbShortSide) / 2.0));
+						posX		= (int)(-((aw - config.PhotoThumbLongSide) / 2.0));
 					}
 					else
 					{
-						posY		= (int)(-((double)(ah - config.PhotoThumbLongSide) / 2.0));
-						posX		= (int)(-((double)(aw - config.PhotoThumbShortSide) / 2.0));
+						posY		= (int)(-((ah - config.PhotoThumbLongSide) / 2.0));
+						posX		= (int)(-((aw - config.PhotoThumbShortSide) / 2.0));
                    
 					}
 					g.DrawImage(
@@ -329,15 +325,15 @@ namespace PostinoWM
 			// source rectangle, so the stretched result looks larger. For example, at zoom 200 and
 			// a short side of 352, ps is 176. With a picture box 176 wide, sratio is 0.5, and posX
 			// -20 gives px = (20 / 2) / 0.5 = 20.
-			double sratio = (double)picPhoto.Width / (double)config.PhotoThumbShortSide;
+			double sratio = (double)picPhoto.Width / config.PhotoThumbShortSide;
 
 			// The offset is negated so that dragging right, which raises posX, moves the source
 			// left and the photo follows the finger.
-			int px = (int)(-((double)posX/(double)(zoom / 100.0)) / sratio);
-			int py = (int)(-((double)posY/(double)(zoom / 100.0)) / sratio);
+			int px = (int)(-(posX / (zoom / 100.0)) / sratio);
+			int py = (int)(-(posY / (zoom / 100.0)) / sratio);
 
-			int ps = (int)((int)config.PhotoThumbShortSide / ((double)zoom / 100.0));
-			int pl = (int)((int)config.PhotoThumbLongSide / ((double)zoom / 100.0));
+			int ps = (int)(config.PhotoThumbShortSide / (zoom / 100.0));
+			int pl = (int)(config.PhotoThumbLongSide / (zoom / 100.0));
 
 
 			//paint photo
@@ -399,8 +395,8 @@ namespace PostinoWM
 					// must be released before the Graphics is disposed.
 					IntPtr hdc					= g.GetHdc();
 					IImage frameImage;
-					IImagingFactory r32Factory1 = (IImagingFactory)new ImagingFactoryClass();
-					r32Factory1.CreateImageFromFile(framePath, out frameImage);
+					IImagingFactory imagingFactory = (IImagingFactory)new ImagingFactoryClass();
+					imagingFactory.CreateImageFromFile(framePath, out frameImage);
 					OpenNETCF.Drawing.Imaging.ImageInfo info = new OpenNETCF.Drawing.Imaging.ImageInfo();
 					frameImage.GetImageInfo(out info);
 					RECT imgRect	= RECT.FromXYWH(0, 0, picPhoto.Width, picPhoto.Height);

@@ -488,7 +488,7 @@ namespace PostinoWM
                             // pinned to the bottom-right corner. For a 300x100 target and a
                             // 600x150 source, the ratio is 4 and the fit is 300x75 at (0,25). For
                             // a 200x200 source, the fit is 100x100 at (200,0).
-                            double ratio = ((double)origImage.Width) / ((double)origImage.Height);
+                            double ratio = (double)origImage.Width / origImage.Height;
                             double imgWidth = config.SignatureWidth;
                             double imgHeight = imgWidth / ratio;
                             if (imgHeight > config.SignatureHeight)
