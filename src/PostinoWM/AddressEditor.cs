@@ -150,7 +150,7 @@ namespace PostinoWM
 					{
 						SelectContactForm l_f = new SelectContactForm();
 						l_f.type = this.type;
-						l_f.c = l_dlg.SelectedContact;
+						l_f.contact = l_dlg.SelectedContact;
 						if (l_f.ShowDialog() == DialogResult.OK)
 						{
 							l_sEmail = l_f.Email;
@@ -243,7 +243,7 @@ namespace PostinoWM
 					{
 						SelectContactForm l_f = new SelectContactForm();
 						l_f.type = this.type;
-						l_f.c = l_dlg.SelectedContact;
+						l_f.contact = l_dlg.SelectedContact;
 						if (l_f.ShowDialog() == DialogResult.OK)
 						{
 							l_sAddress = l_f.Address;

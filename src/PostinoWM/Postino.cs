@@ -128,13 +128,13 @@ namespace PostinoWM
 
 
 	/// <summary>
-	/// Lists up to three e-mail or postal entries of contact c and returns the chosen one in the
-	/// public fields. Set type and c before showing the form, because Load reads them.
+	/// Lists up to three e-mail or postal entries of the contact and returns the chosen one in the
+	/// public fields. Set type and contact before showing the form, because Load reads them.
 	/// </summary>
 	public class SelectContactForm : Form
 	{
 		public CardType type;
-		public Contact c;
+		public Contact contact;
 		public string Email;
 		public string Address;
 		public string Zip;
@@ -170,24 +170,24 @@ namespace PostinoWM
 			if (this.type == CardType.Ecard)
 			{
 				// Populate emails
-				if (!string.IsNullOrEmpty(this.c.Email1Address))
+				if (!string.IsNullOrEmpty(this.contact.Email1Address))
 				{
-					string text = c.Email1Address;
-					object value = new string[]{c.Email1Address};
+					string text = contact.Email1Address;
+					object value = new string[]{contact.Email1Address};
 					AddAddress(text, value);
 				}
 			
-				if (!string.IsNullOrEmpty(this.c.Email2Address))
+				if (!string.IsNullOrEmpty(this.contact.Email2Address))
 				{
-					string text = c.Email2Address;
-					object value = new string[]{c.Email2Address};
+					string text = contact.Email2Address;
+					object value = new string[]{contact.Email2Address};
 					AddAddress(text, value);
 				}
 			
-				if (!string.IsNullOrEmpty(this.c.Email3Address))
+				if (!string.IsNullOrEmpty(this.contact.Email3Address))
 				{
-					string text = c.Email3Address;
-					object value = new string[]{c.Email3Address};
+					string text = contact.Email3Address;
+					object value = new string[]{contact.Email3Address};
 					AddAddress(text, value);
 				}
 			}
@@ -195,32 +195,32 @@ namespace PostinoWM
 			{
 				// A postal entry needs only a street. Other null parts concatenate as empty, e.g.
 				// "HOME\n1 Main St\n12345 Springfield IL\nUSA".
-				if (!string.IsNullOrEmpty(this.c.HomeAddressStreet))
+				if (!string.IsNullOrEmpty(this.contact.HomeAddressStreet))
 				{
-					string text = "HOME\n" + c.HomeAddressStreet + "\n" + c.HomeAddressPostalCode + " "
-						+ c.HomeAddressCity + " " + c.HomeAddressState + "\n" + c.HomeAddressCountry;
+					string text = "HOME\n" + contact.HomeAddressStreet + "\n" + contact.HomeAddressPostalCode + " "
+						+ contact.HomeAddressCity + " " + contact.HomeAddressState + "\n" + contact.HomeAddressCountry;
 					// AssignVal reads this array by index, so keep the order: street, postal code,
 					// city, state, country.
-					object value = new string[]{c.HomeAddressStreet, c.HomeAddressPostalCode, c.HomeAddressCity,
-												   c.HomeAddressState, c.HomeAddressCountry};
+					object value = new string[]{contact.HomeAddressStreet, contact.HomeAddressPostalCode, contact.HomeAddressCity,
+												   contact.HomeAddressState, contact.HomeAddressCountry};
 					AddAddress(text, value);
 				}
 			
-				if (!string.IsNullOrEmpty(this.c.BusinessAddressStreet))
+				if (!string.IsNullOrEmpty(this.contact.BusinessAddressStreet))
 				{
-					string text = "WORK\n" + c.BusinessAddressStreet + "\n" + c.BusinessAddressPostalCode + " "
-									  + c.BusinessAddressCity + " " + c.BusinessAddressState + "\n" + c.BusinessAddressCountry;
-					object value = new string[]{c.BusinessAddressStreet, c.BusinessAddressPostalCode, c.BusinessAddressCity,
-												   c.BusinessAddressState, c.BusinessAddressCountry};
+					string text = "WORK\n" + contact.BusinessAddressStreet + "\n" + contact.BusinessAddressPostalCode + " "
+									  + contact.BusinessAddressCity + " " + contact.BusinessAddressState + "\n" + contact.BusinessAddressCountry;
+					object value = new string[]{contact.BusinessAddressStreet, contact.BusinessAddressPostalCode, contact.BusinessAddressCity,
+												   contact.BusinessAddressState, contact.BusinessAddressCountry};
 					AddAddress(text, value);
 				}
 			
-				if (!string.IsNullOrEmpty(this.c.OtherAddressStreet))
+				if (!string.IsNullOrEmpty(this.contact.OtherAddressStreet))
 				{
-					string text = "OTHER\n" + c.OtherAddressStreet + "\n" + c.OtherAddressPostalCode + " "
-									  + c.OtherAddressCity + " " + c.OtherAddressState + "\n" + c.OtherAddressCountry;
-					object value = new string[]{c.OtherAddressStreet, c.OtherAddressPostalCode, c.OtherAddressCity,
-					                               c.OtherAddressState, c.OtherAddressCountry};
+					string text = "OTHER\n" + contact.OtherAddressStreet + "\n" + contact.OtherAddressPostalCode + " "
+									  + contact.OtherAddressCity + " " + contact.OtherAddressState + "\n" + contact.OtherAddressCountry;
+					object value = new string[]{contact.OtherAddressStreet, contact.OtherAddressPostalCode, contact.OtherAddressCity,
+					                               contact.OtherAddressState, contact.OtherAddressCountry};
 					AddAddress(text, value);
 				}
 			}
@@ -421,7 +421,7 @@ namespace PostinoWM
 		private System.ComponentModel.IContainer components;
 		private System.Windows.Forms.TextBox tbMessage;
 		private Microsoft.WindowsCE.Forms.InputPanel keyboard;
-		private System.Windows.Forms.MainMenu mmMessagerEditor;
+		private System.Windows.Forms.MainMenu mmMessageEditor;
 		private System.Windows.Forms.MenuItem miMessage;
 		private System.Windows.Forms.MenuItem miSave;
 		private System.Windows.Forms.MenuItem miCancel;
@@ -445,7 +445,7 @@ namespace PostinoWM
 		{
             this.tbMessage = new System.Windows.Forms.TextBox();
             this.keyboard = new Microsoft.WindowsCE.Forms.InputPanel();
-            this.mmMessagerEditor = new System.Windows.Forms.MainMenu();
+            this.mmMessageEditor = new System.Windows.Forms.MainMenu();
             this.miMessage = new System.Windows.Forms.MenuItem();
             this.miSave = new System.Windows.Forms.MenuItem();
             this.miCancel = new System.Windows.Forms.MenuItem();
@@ -463,9 +463,9 @@ namespace PostinoWM
             // 
             this.keyboard.Enabled = true;
             // 
-            // mmMessagerEditor
+            // mmMessageEditor
             // 
-            this.mmMessagerEditor.MenuItems.Add(this.miMessage);
+            this.mmMessageEditor.MenuItems.Add(this.miMessage);
             // 
             // miMessage
             // 
@@ -491,7 +491,7 @@ namespace PostinoWM
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(203)))), ((int)(((byte)(210)))), ((int)(((byte)(216)))));
             this.ClientSize = new System.Drawing.Size(240, 268);
             this.Controls.Add(this.tbMessage);
-            this.Menu = this.mmMessagerEditor;
+            this.Menu = this.mmMessageEditor;
             this.Name = "MessageEditor";
             this.Text = "Set message";
             this.Load += new System.EventHandler(this.MessageEditor_Load);
